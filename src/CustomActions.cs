@@ -28,7 +28,7 @@ namespace InstallerCustomActions
                         // so those folders are skipped. Numeric comparison ranks 3.1.10 above
                         // 3.1.9.
                         Version dirVersion = new Version(dirName);
-                        if (dirVersion > selected)
+                        if (dirVersion > selected && dirVersion.Major == expected.Major)
                         { 
                             selected = dirVersion;
                             session.Log("Selected " + selected);

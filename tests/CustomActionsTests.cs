@@ -43,13 +43,13 @@ namespace InstallerCustomActions
         [Fact]
         public void SelectsNewestParsableVersion()
         {
-            Assert.Equal("3.1.10", Run("3.1.9", "3.1.10", "3.0.3", "5.0.0-preview.1", "x"));
+            Assert.Equal("3.1.10", Run("3.1.9", "3.1.10", "6.0.36", "3.0.3", "5.0.0-preview.1", "x"));
         }
 
         [Fact]
         public void LeavesPropertyUnsetBelow31()
         {
-            Assert.Equal("", Run("3.0.3", "2.2"));
+            Assert.Equal("", Run("3.0.3", "2.2", "6.0.36"));
         }
     }
 }
