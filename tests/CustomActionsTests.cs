@@ -41,7 +41,7 @@ namespace InstallerCustomActions
         }
 
         [Fact]
-        public void SelectsNewestParsableVersion()
+        public void SelectsNewestParsable3xVersion()
         {
             Assert.Equal("3.1.10", Run("3.1.9", "3.1.10", "6.0.36", "3.0.3", "5.0.0-preview.1", "x"));
         }
